@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class BurstMiniTankAI : MonoBehaviour {
     public Transform bullet;
     public Transform bulletPosition;

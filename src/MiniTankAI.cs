@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class MiniTankAI : MonoBehaviour {
     public Transform bullet;
     public Transform bulletPosition;
